@@ -106,6 +106,8 @@ namespace Rebut_MK2018_v1
             // 
             // statusStripMain
             // 
+            this.statusStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripStatusLabelMK});
             this.statusStripMain.Location = new System.Drawing.Point(0, 235);
             this.statusStripMain.Name = "statusStripMain";
             this.statusStripMain.Size = new System.Drawing.Size(410, 22);

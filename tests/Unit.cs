@@ -34,6 +34,8 @@ namespace Rebut_MK2018_v1.Tests
         {
             unit.Kill();
             socat.Kill();
+            File.Delete(Port);
+            File.Delete(Port + ".unit");
         }
     }
 }

@@ -10,11 +10,14 @@ namespace Rebut_MK2018_v1.Tests
         static string Status(MainForm form) =>
             Ui.Get<StatusStrip>(form, "statusStripMain").Items["toolStripStatusLabelMK"].Text;
 
+        static string[] Connect(MainForm form) =>
+            Ui.Answer(() => Ui.Menu(form, "Подключение", "Установить соединение")).ToArray();
+
         static MainForm Connect(Unit unit, byte kind, out string[] messages)
         {
             MainForm form = Ui.Start(unit.Port);
-            Ui.Answer(() => Ui.Get<Button>(form, "butLoadData").PerformClick(), Ui.Ffd(kind, 1000));
-            messages = Ui.Answer(() => Ui.Menu(form, "Подключение", "Установить соединение")).ToArray();
+            Ui.Load(form, Ui.Ffd(kind, 1000));
+            messages = Connect(form);
             return form;
         }
 
@@ -32,16 +35,16 @@ namespace Rebut_MK2018_v1.Tests
         }
 
         [Fact]
-        public void Connect_RefusedWithoutFileOnOtherKindOrMissingPort()
+        public void ConnectAndUpdate_RefusedWithoutFileOnOtherKindOrMissingPort()
         {
             using (MainForm form = Ui.Start("/dev/ttyMK2018.missing"))
             {
-                var messages = Ui.Answer(() => Ui.Menu(form, "Подключение", "Установить соединение"));
-                Assert.Equal(new[] { "Загрузите данные из файла" }, messages);
+                Assert.Equal(new[] { "Загрузите данные из файла" }, Connect(form));
                 Assert.Equal("Обновление программы МК2018", Status(form));
+                Assert.Equal(new[] { "Файл не загружен" }, Ui.Answer(Ui.Get<Button>(form, "buttonUpdateFirmware").PerformClick));
 
-                Ui.Answer(() => Ui.Get<Button>(form, "butLoadData").PerformClick(), Ui.Ffd(221, 1000));
-                messages = Ui.Answer(() => Ui.Menu(form, "Подключение", "Установить соединение"));
+                Ui.Load(form, Ui.Ffd(221, 1000));
+                var messages = Connect(form);
                 Assert.Equal("Порт не открыт. Проверьте настройки подключения", messages.Last());
                 Assert.Equal("Порт не открыт", Status(form));
             }
@@ -74,16 +77,12 @@ namespace Rebut_MK2018_v1.Tests
         }
 
         [Fact]
-        public void Update_RefusedWithoutFileAndStoppedByCancel()
+        public void Update_StoppedByCancel()
         {
             using (var unit = new Unit(221))
-            using (MainForm form = Ui.Start(unit.Port))
+            using (MainForm form = Connect(unit, 221, out _))
             {
                 Button update = Ui.Get<Button>(form, "buttonUpdateFirmware");
-                Assert.Equal(new[] { "Файл не загружен" }, Ui.Answer(update.PerformClick));
-
-                Ui.Answer(() => Ui.Get<Button>(form, "butLoadData").PerformClick(), Ui.Ffd(221, 1000));
-                Ui.Answer(() => Ui.Menu(form, "Подключение", "Установить соединение"));
                 Button cancel = Ui.Get<Button>(form, "button1");
                 using (var timer = new Timer { Interval = 500 })
                 {

@@ -29,7 +29,7 @@ namespace Rebut_MK2018_v1.Tests
             string file = Ui.Ffd(kind, 1000, version: 42);
             using (MainForm form = Ui.Start())
             {
-                var messages = Ui.Answer(() => Ui.Get<Button>(form, "butLoadData").PerformClick(), file);
+                var messages = Ui.Load(form, file);
 
                 Assert.Equal(new[] { message }, messages);
                 Assert.Equal(kind, form.tip_soft);
@@ -48,14 +48,12 @@ namespace Rebut_MK2018_v1.Tests
         {
             using (MainForm form = Ui.Start())
             {
-                Button load = Ui.Get<Button>(form, "butLoadData");
-
-                var messages = Ui.Answer(load.PerformClick, Ui.Ffd(100, 1000));
+                var messages = Ui.Load(form, Ui.Ffd(100, 1000));
                 Assert.Equal(new[] { "Не верные данные" }, messages);
                 Assert.Equal(0, form.sim);
                 Assert.False(Ui.Get<Label>(form, "label2").Visible);
 
-                messages = Ui.Answer(load.PerformClick, Ui.Ffd(218, 61440));
+                messages = Ui.Load(form, Ui.Ffd(218, 61440));
                 Assert.Equal(new[] { "Загружен файл для блока с ЖК экраном", "Не верные данные" }, messages);
                 Assert.Equal(218, form.tip_soft);
                 Assert.Equal(0, form.sim);

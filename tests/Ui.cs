@@ -30,6 +30,12 @@ namespace Rebut_MK2018_v1.Tests
             return (T)root.Controls.Find(name, true).Single();
         }
 
+        /// <summary>Loads file through the button "Загрузка данных из файла"; returns the messages shown.</summary>
+        public static List<string> Load(MainForm form, string file)
+        {
+            return Answer(Get<Button>(form, "butLoadData").PerformClick, file);
+        }
+
         /// <summary>Clicks a menu item given by the texts from the menu bar down.</summary>
         public static void Menu(MainForm form, params string[] texts)
         {
@@ -97,7 +103,7 @@ namespace Rebut_MK2018_v1.Tests
             var data = new byte[61447];
             data[0] = (byte)length;
             data[1] = (byte)(length >> 8);
-            for (int i = 0; i < Math.Min(length, 61440); i++) data[i + 2] = Payload(i);
+            for (int i = 0; i < length; i++) data[i + 2] = Payload(i);
             data[61442] = kind;
             data[61443] = 11;
             data[61444] = version;

@@ -133,7 +133,7 @@ namespace Rebut_MK2018_v1
         private void aboutToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             About form_about = new About();
-            DialogResult result = form_about.ShowDialog();
+            form_about.ShowDialog();
 
         }
 
@@ -539,7 +539,6 @@ namespace Rebut_MK2018_v1
             byte[] write_data_array = new byte[260];
             byte[] input_data = new byte[9];
             int pos_flash = 0;
-            string verr;
             byte crc;
             byte[] dat_flash = new byte[61440];
 

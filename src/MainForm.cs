@@ -43,7 +43,7 @@ namespace Rebut_MK2018_v1
         /// Holds the payload of the last accepted file. Bytes past sim may remain from an earlier,
         /// longer file, but UpdateFirmware copies only the first sim bytes.
         /// </summary>
-        public byte[] DataFlash = new byte[61440];
+        public byte[] DataFlash = new byte[(int)AVR_MODEL.AVR_ATMEGA64A];
         /// <summary>
         /// Payload length in bytes from the file header; 0 means no usable file, and UpdateFirmware
         /// refuses to start.
@@ -540,14 +540,14 @@ namespace Rebut_MK2018_v1
             byte[] input_data = new byte[9];
             int pos_flash = 0;
             byte crc;
-            byte[] dat_flash = new byte[61440];
+            byte[] dat_flash = new byte[(int)AVR_MODEL.AVR_ATMEGA64A];
 
 
 
             // sim is 0 until a file is accepted.
             if (sim == 0) { MessageBox.Show("Файл не загружен"); return; }
             // Flash past the payload is sent as 0xFF, so every 256-byte page has defined contents.
-            for (int i = 0; i < 61440; i++) dat_flash[i] = 255;
+            for (int i = 0; i < (int)AVR_MODEL.AVR_ATMEGA64A; i++) dat_flash[i] = 255;
             for (int j = 0; j < sim; j++) dat_flash[j] = DataFlash[j];
             
 
@@ -618,7 +618,7 @@ namespace Rebut_MK2018_v1
                     // 240 pages of 256 bytes cover 61440 bytes. i1 and pos_flash both start at 0
                     // and advance together: i1 feeds the CRC and progress, pos_flash indexes
                     // dat_flash.
-                    for (int i1 = pos_flash; i1 < 61440; i1 += 256)
+                    for (int i1 = pos_flash; i1 < (int)AVR_MODEL.AVR_ATMEGA64A; i1 += (int)AVR_MODEL_PAGE_SIZE.AVR_PAGE_SIZE_ATMEGA64A)
                     {
                         Application.DoEvents();
                         // A single byte already waiting is taken as the page request without
@@ -637,7 +637,7 @@ namespace Rebut_MK2018_v1
                         // ends the update.
                         if (input_byte_arr[0] == 85)
                         {
-                            for (int j2 = 0; j2 < 256; j2++) write_data_array[j2] = dat_flash[pos_flash + j2];
+                            for (int j2 = 0; j2 < (int)AVR_MODEL_PAGE_SIZE.AVR_PAGE_SIZE_ATMEGA64A; j2++) write_data_array[j2] = dat_flash[pos_flash + j2];
                             // Each page carries the three kod bytes from the file trailer after
                             // its 256 data bytes.
                             write_data_array[256] = kod_number;
@@ -678,9 +678,9 @@ namespace Rebut_MK2018_v1
                     
                             // Example: i1 = 0 gives 0, and the last page, i1 = 61184, gives 100,
                             // the ProgressBar's default maximum.
-                            progressBarUpdateFirmware.Value = (i1 * 100) / (61440 - 256);
+                            progressBarUpdateFirmware.Value = (i1 * 100) / ((int)AVR_MODEL.AVR_ATMEGA64A - (int)AVR_MODEL_PAGE_SIZE.AVR_PAGE_SIZE_ATMEGA64A);
 
-                            pos_flash += 256;
+                            pos_flash += (int)AVR_MODEL_PAGE_SIZE.AVR_PAGE_SIZE_ATMEGA64A;
                         }
                         else
                             if (input_byte_arr[0] == 96)

@@ -195,7 +195,7 @@ namespace Rebut_MK2018_v1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.buttonUpdateFirmware;
+            this.CancelButton = this.button1;
             this.ClientSize = new System.Drawing.Size(410, 257);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.label2);

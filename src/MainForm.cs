@@ -492,8 +492,7 @@ namespace Rebut_MK2018_v1
 
 
         /// <summary>
-        /// The form's CancelButton is this button, so Esc also starts an update. The port is always
-        /// closed afterwards, so another update needs a new connect.
+        /// The port is always closed afterwards, so another update needs a new connect.
         /// </summary>
         private void buttonUpdateFirmware_Click(object sender, EventArgs e)
         {

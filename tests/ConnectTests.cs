@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,6 +43,9 @@ namespace Rebut_MK2018_v1.Tests
                 Assert.Equal(new[] { "Загрузите данные из файла" }, Connect(form));
                 Assert.Equal("Обновление программы МК2018", Status(form));
                 Assert.Equal(new[] { "Файл не загружен" }, Ui.Answer(Ui.Get<Button>(form, "buttonUpdateFirmware").PerformClick));
+                // Esc belongs to the cancel button, so it starts no update.
+                Assert.Empty(Ui.Answer(() => typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { Keys.Escape })));
 
                 Ui.Load(form, Ui.Ffd(221, 1000));
                 var messages = Connect(form);

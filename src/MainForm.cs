@@ -183,7 +183,7 @@ namespace Rebut_MK2018_v1
          
 
                 
-                using (BinaryReader b = new BinaryReader(File.Open(ful, FileMode.Open)))
+                using (BinaryReader b = new BinaryReader(File.Open(ful, FileMode.Open, FileAccess.Read)))
                 {
                     int sim1 = 0;
                     

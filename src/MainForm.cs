@@ -200,9 +200,9 @@ namespace Rebut_MK2018_v1
                     b.Close();
                    
                     
-                    tip_soft = fldat[61442];
-                    if (tip_soft == 221 || tip_soft == 218)
+                    if (fldat[61442] == 221 || fldat[61442] == 218)
                     {
+                        tip_soft = fldat[61442];
                         // Length is little-endian: bytes 0x00, 0xF0 give 61440, which the range
                         // check rejects; the largest accepted length is 61439.
                         sim = fldat[1];

@@ -151,7 +151,10 @@ namespace Rebut_MK2018_v1
             {
 
                 // The new settings are saved and kept in port_settings but reach the port only at
-                // the next connect, which reassigns PortName and BaudRate.
+                // the next connect, which reassigns PortName and BaudRate. A baud rate that is not
+                // a number throws here, before anything is saved or kept.
+                port_settings.port_baudrate = Convert.ToInt32(form_settings.BaudRate_Setup);
+
                 StreamWriter Write_Setup_File = new StreamWriter(Application.StartupPath + @"\" + @"Options.cfg");
 
                 Write_Setup_File.WriteLine(form_settings.Port_Setup);
@@ -160,7 +163,6 @@ namespace Rebut_MK2018_v1
                 Write_Setup_File.Close();
 
                 port_settings.port_name = form_settings.Port_Setup;
-                port_settings.port_baudrate = Convert.ToInt32(form_settings.BaudRate_Setup);
 
             }
 

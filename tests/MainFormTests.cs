@@ -80,7 +80,7 @@ namespace Rebut_MK2018_v1.Tests
         }
 
         [Fact]
-        public void Settings_CancelledLeavesOptions()
+        public void Settings_CancelledOrInvalidLeavesOptions()
         {
             using (MainForm form = Ui.Start("COM7", "19200"))
             {
@@ -90,6 +90,15 @@ namespace Rebut_MK2018_v1.Tests
                     Ui.Get<Button>(f, "buttonCancel").PerformClick();
                 });
 
+                Assert.Equal(new[] { "COM7", "19200" }, File.ReadAllLines(Ui.OptionsPath));
+
+                // A baud rate that is not a number is refused before Options.cfg is written, so
+                // the next start can still read it.
+                Assert.Throws<FormatException>(() => Ui.Answer(() => Ui.Menu(form, "Настройки"), other: f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxBaudRate").Text = "96OO";
+                    Ui.Get<Button>(f, "buttonSave").PerformClick();
+                }));
                 Assert.Equal(new[] { "COM7", "19200" }, File.ReadAllLines(Ui.OptionsPath));
             }
         }
